@@ -1,0 +1,120 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using EgDbMgrCommon;
+using Npgsql;
+using SolriLix;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace SolriLix.Tests
+{
+    // the test database: role and database oosa on this machine (.ci/run creates them)
+    static class TestHelper
+    {
+        public const string UID = "oosa";
+        public const string PW = "oosa";
+        public const string Server = "localhost";
+        const BindingFlags All = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
+
+        public static object Scalar(string sql)
+        {
+            using (var conn = new NpgsqlConnection("Host=" + Server + ";Username=" + UID + ";Password=" + PW))
+            {
+                conn.Open();
+                using (var cmd = new NpgsqlCommand(sql, conn))
+                {
+                    return cmd.ExecuteScalar();
+                }
+            }
+        }
+
+        public static void Exec(string sql)
+        {
+            Scalar(sql);
+        }
+
+        public static long Count(string table, string where = "true")
+        {
+            return Convert.ToInt64(Scalar("select count(*) from " + table + " where " + where));
+        }
+
+        public static string NewFolder()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "solrilix-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            return dir;
+        }
+
+        public static T Get<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, All).GetValue(o);
+        }
+
+        public static void Set(object o, string name, object value)
+        {
+            o.GetType().GetField(name, All).SetValue(o, value);
+        }
+
+        public static object Call(object o, string name, params object[] args)
+        {
+            return o.GetType().GetMethod(name, All).Invoke(o, args);
+        }
+
+        public static void Click(object form, string handler)
+        {
+            Call(form, handler, null, EventArgs.Empty);
+        }
+
+        // opens the main window as the program does, with logs in a new folder
+        public static SolriLixForm OpenForm(bool saveLogin = true)
+        {
+            if (saveLogin)
+            {
+                new EgDbUtility().SetLoginParameter(true, UID, PW, Server);
+            }
+            new EgLog(false, "EG_TEST", "LOG").UserPath = NewFolder();
+            var form = new SolriLixForm();
+            form.Show();
+            Application.DoEvents();
+            return form;
+        }
+
+        // answers the next modal dialog of type TForm (by name) with the action, from a timer in its modal loop
+        public static void Answer(string formType, Action<Form> action)
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == formType && f.Visible);
+                if (dialog != null)
+                {
+                    timer.Stop();
+                    action(dialog);
+                }
+            };
+            timer.Start();
+        }
+
+        public static Control Find(Control parent, string name)
+        {
+            return parent.Controls.Find(name, true).First();
+        }
+
+        public static void WaitFor(Func<bool> done, int seconds = 60)
+        {
+            DateTime end = DateTime.Now.AddSeconds(seconds);
+            while (!done())
+            {
+                Assert.True(DateTime.Now < end, "timed out");
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+        }
+    }
+}
