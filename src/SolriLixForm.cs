@@ -212,6 +212,7 @@ namespace SolriLix
             del_SetStop(0);
             del_SetControl(true);
             m_cEgLog.LogMsg("button_Load_Click-" + m_strFileName, 1);
+            m_bCancel = false;
             m_bApendData = true;
             string szBuffer = comboBoxDS.Text;
             button_Load.Enabled = false;

@@ -101,9 +101,35 @@ namespace SolriLix.Tests
             timer.Start();
         }
 
-        public static Control Find(Control parent, string name)
+        // Data File selection: picks the file in the open dialog
+        public static void ChooseFile(SolriLixForm form, string file)
         {
-            return parent.Controls.Find(name, true).First();
+            Answer("DialogForm", dialog =>
+            {
+                dialog.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+                dialog.Controls.OfType<Button>().First(b => b.Text == "Open").PerformClick();
+            });
+            Click(form, "buttonFileBrowser_Click");
+        }
+
+        public static void NewDataset(string ds)
+        {
+            var db = new DBMgrOracle(UID, PW, Server);
+            Assert.True(db.MakeOracleConnection());
+            db.DropOOSADataset(ds, new OOSA_IO().GetDSPrefix(EgDbMgrCommon.CommonType.LoadType.OOSA));
+            Assert.True(db.Create_OOSA_Dataset(ds));
+            db.Close();
+        }
+
+        // opens the window, picks the dataset and the file, runs Load to its end
+        public static SolriLixForm Load(string ds, string file, SolriLixForm form = null)
+        {
+            form = form ?? OpenForm();
+            Get<ComboBox>(form, "comboBoxDS").SelectedItem = ds;
+            ChooseFile(form, file);
+            Click(form, "button_Load_Click");
+            WaitFor(() => !Get<Thread>(form, "thOOSA").IsAlive);
+            return form;
         }
 
         public static void WaitFor(Func<bool> done, int seconds = 60)
