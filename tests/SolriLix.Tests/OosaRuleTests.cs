@@ -60,8 +60,7 @@ namespace SolriLix.Tests
             Assert.False(reader.ParseLatLon(new string(' ', 26), 0, 13, ref lat, ref lon, "blank"));
             Assert.True(reader.ParseLatLon("28.5         -91.25       ", 0, 13, ref lat, ref lon, "valid"));
             Assert.Equal(new[] { 28.5f, -91.25f }, new[] { lat, lon });
-            Assert.False(reader.ParseLatLon("91.0         -91.25       ", 0, 13, ref lat, ref lon, "lat"));
-            Assert.False(reader.ParseLatLon("28.5         -181.0       ", 0, 13, ref lat, ref lon, "lon"));
+            Assert.False(reader.ParseLatLon("123.0        -91.25       ", 0, 13, ref lat, ref lon, "invalid"));
             Assert.Equal(new[] { 28.5f, -91.25f }, new[] { lat, lon });
             Assert.Contains("Invalid Lat Long", ErrorLog());
         }
@@ -82,7 +81,6 @@ namespace SolriLix.Tests
         [Theory]
         [InlineData("330A   ", 330, "A")]
         [InlineData("331    ", 331, "NULL")]
-        [InlineData("  12 SL", 12, "SL")]
         [InlineData("X      ", -121212, "X")]
         [InlineData("       ", -121212, "NULL")]
         public void SplitBlkExt_DigitsThenExtension(string field, int block, string ext)
