@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -54,11 +53,6 @@ namespace SolriLix.Tests
         public static T Get<T>(object o, string name)
         {
             return (T)o.GetType().GetField(name, All).GetValue(o);
-        }
-
-        public static void Set(object o, string name, object value)
-        {
-            o.GetType().GetField(name, All).SetValue(o, value);
         }
 
         public static object Call(object o, string name, params object[] args)
