@@ -152,7 +152,7 @@ namespace SolriLix
             {
                 while (thOOSA.IsAlive)
                 {
-                    thOOSA.Interrupt();
+                    Application.DoEvents();
                 }
                 thOOSA.Abort();
             }
@@ -275,7 +275,7 @@ namespace SolriLix
             }
 
             m_listPrefix_Reverse = new List<string>();
-            m_listPrefix_Reverse = m_listPrefix;
+            m_listPrefix_Reverse.AddRange(m_listPrefix);
             m_listPrefix_Reverse.Reverse();
             return bValue;
         }
@@ -344,17 +344,14 @@ namespace SolriLix
         {
             string startPath = null;
             RegistryKey regK = Registry.LocalMachine;
-            regK = regK.CreateSubKey("SOFTWARE\\NORTHWIND SOFTWARE\\INTELLEX");
+            regK = regK.OpenSubKey("SOFTWARE\\NORTHWIND SOFTWARE\\INTELLEX");
             if (regK != null)
             {
                 if (regK.GetValue("WORK_DIR") != null)
                 {
                     startPath = regK.GetValue("WORK_DIR").ToString();
-                    if (startPath == null)
-                    {
-                        regK.Close();
-                    }
                 }
+                regK.Close();
             }
             
             m_bFileReady = false;
@@ -1364,18 +1361,10 @@ namespace SolriLix
             SetProgress("EG");
             this.m_APIsInProgress = new List<string>();
             nOOSA = 0;
+            m_bLoadData = m_bSkip = false;
 
             bOldFmt = m_eSolriLix.IsOldFormat(m_strFileName);
             m_eSolriLix.Dataset = m_Dataset;
-
-            m_eSolriLix.CurrTableKey = "WEH_HDR";
-            m_nMaxRefNum_WEH = int.Parse(m_dbOracle.GetMaxRefnum(this.m_Dataset + "_WEH_HDR")) + 1;
-            m_nMaxRefNum_WELL = int.Parse(m_dbOracle.GetMaxRefnum(this.m_Dataset + "_WELL_HDR")) + 1;
-
-            m_eSolriLix.WEH_HDR_REFNUM = m_nMaxRefNum_WEH;
-            m_eSolriLix.WELL_HDR_REFNUM = m_nMaxRefNum_WELL;
-            this.m_bFreshTable = m_nMaxRefNum_WELL <= 1;
-            this.m_bFreshTable |= m_nMaxRefNum_WEH <= 1;
 
             string szTime;
             DateTime currentTime = DateTime.Now;
@@ -1388,6 +1377,15 @@ namespace SolriLix
             {
                 try
                 {
+                    m_eSolriLix.CurrTableKey = "WEH_HDR";
+                    m_nMaxRefNum_WEH = int.Parse(m_dbOracle.GetMaxRefnum(this.m_Dataset + "_WEH_HDR")) + 1;
+                    m_nMaxRefNum_WELL = int.Parse(m_dbOracle.GetMaxRefnum(this.m_Dataset + "_WELL_HDR")) + 1;
+
+                    m_eSolriLix.WEH_HDR_REFNUM = m_nMaxRefNum_WEH;
+                    m_eSolriLix.WELL_HDR_REFNUM = m_nMaxRefNum_WELL;
+                    this.m_bFreshTable = m_nMaxRefNum_WELL <= 1;
+                    this.m_bFreshTable |= m_nMaxRefNum_WEH <= 1;
+
                     string aLine;
                     while ((aLine = txtReader.ReadLine()) != null && !m_bCancel)
                     {
@@ -1535,6 +1533,10 @@ namespace SolriLix
             SetupErrorMessageDictionary();
 
             // create database manager for OOSA
+            if (m_dbOracle != null)
+            {
+                m_dbOracle.Close();
+            }
             m_dbOracle = new DBMgrOracle(m_strUID, m_strPW, m_strServer);
 
             PopulateDS();

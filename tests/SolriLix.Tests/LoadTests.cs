@@ -3,6 +3,8 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
+using EgDbMgrCommon;
+using Microsoft.Win32;
 using Xunit;
 using static SolriLix.Tests.TestHelper;
 
@@ -17,10 +19,13 @@ namespace SolriLix.Tests
         public void DataFileSelection_CountsWells()
         {
             string file = OosaSample.Write(OosaSample.Well(API1, "C").Concat(OosaSample.Well(API2, "A")));
+            Registry.LocalMachine.DeleteSubKeyTree(EgUtRegistry.HomePath, false);
             var form = OpenForm();
             ChooseFile(form, file);
             Assert.Equal("2", Get<TextBox>(form, "tbRecords").Text);
             Assert.True(Get<Button>(form, "button_Load").Enabled);
+            // the machine's settings are only read
+            Assert.Null(Registry.LocalMachine.OpenSubKey(EgUtRegistry.HomePath));
             form.Close();
         }
 
@@ -70,11 +75,15 @@ namespace SolriLix.Tests
         public void Load_SameFileAgain_ReplacesRows()
         {
             NewDataset("LD2");
-            string file = OosaSample.Write(OosaSample.Well(API1, "C").Concat(OosaSample.Well(API2, "A")));
+            // the last well repeats the first: it is skipped, and the next load still reads the first well
+            string file = OosaSample.Write(OosaSample.Well(API1, "C").Concat(OosaSample.Well(API2, "A"))
+                .Concat(OosaSample.Well(API1, "N")));
             var form = Load("LD2", file);
             object refnum = Scalar("select refnum from ld2_well_hdr where well_id = '" + API2 + "'");
             Load("LD2", file, form);
             form.Close();
+
+            Assert.Equal("1", Get<TextBox>(form, "tb_TotalComplete").Text);
 
             Assert.Equal(2, Count("ld2_well_hdr"));
             Assert.Equal(2, Count("ld2_weh_hdr"));
@@ -127,8 +136,28 @@ namespace SolriLix.Tests
             Assert.Equal(0, Count("ld5_well_hdr"));
 
             Load("LD5", file, form);
-            form.Close();
             Assert.Equal(2, Count("ld5_well_hdr"));
+
+            // closing the window during a load ends it as Stop does, and the last load's well is not inserted again
+            Click(form, "button_Load_Click");
+            form.Close();
+            Assert.False(Get<Thread>(form, "thOOSA").IsAlive);
+            Assert.True(Get<Button>(form, "button_Load").Enabled);
+            Assert.Equal(2, Count("ld5_well_hdr"));
+        }
+
+        [Fact]
+        public void Load_WithoutDataset_EndsWithMessage()
+        {
+            var form = OpenForm();
+            ChooseFile(form, OosaSample.Write(OosaSample.Well(API1, "C")));
+            Answer("MessageBoxForm", dialog => dialog.DialogResult = DialogResult.OK);
+            Click(form, "button_Load_Click");
+            WaitFor(() => !Get<Thread>(form, "thOOSA").IsAlive);
+            string log = File.ReadAllText(Path.Combine(Get<TextBox>(form, "tbLogFolder").Text, "EG_OOSA.LOG"));
+            form.Close();
+            Assert.True(Get<Button>(form, "button_Load").Enabled);
+            Assert.Contains("Interupted Loading", log);
         }
     }
 }
