@@ -1145,10 +1145,10 @@ namespace SolriLix
         {
             string returnStr = null;
             string sValue, fValue, dValue, szValue;
-            int iValue = -121212;;
+            int iValue = -121212;
             sValue = iValue.ToString();
-            fValue = ((float)(-1212.1212)).ToString();
-            dValue = ((double)(-1212.1212)).ToString();
+            fValue = (-1212.1212f).ToString();
+            dValue = (-1212.1212).ToString();
             szValue = "NULL"; 
             switch (code)
             {
@@ -1788,8 +1788,8 @@ namespace SolriLix
             float fDefaultLL = -1212.1212f;
             float dResultLat = fDefaultLL;
             float dResultLon = fDefaultLL;
-            double x27 = (double)fDefaultLL;
-            double y27 = (double)fDefaultLL;
+            double x27 = fDefaultLL;
+            double y27 = fDefaultLL;
 
             bool bCheck = m_eSolriLix.ParseDouble(szBuffer, from1, to1, ref x27, szMsg);
             if (!bCheck)
@@ -1840,8 +1840,8 @@ namespace SolriLix
 
             float fDefaultLatLng = -1212.1212f;
 
-            double dResultLat = (double)fDefaultLatLng;
-            double dResultLon = (double)fDefaultLatLng;
+            double dResultLat = fDefaultLatLng;
+            double dResultLon = fDefaultLatLng;
 
             float x27 = fDefaultLatLng;
             float y27 = fDefaultLatLng;
@@ -1868,8 +1868,8 @@ namespace SolriLix
         {
             int nSize = eStruct.Count;
             LAT_LON_STRUCT eNew;
-            eNew.LAT = (float)(-1212.1212);
-            eNew.LON = (float)(-1212.1212);
+            eNew.LAT = -1212.1212f;
+            eNew.LON = -1212.1212f;
 
             for (int i = nSize - 1; i >= 0; i--)
             {
@@ -2218,8 +2218,8 @@ namespace SolriLix
             eWellLoc.REFNUM = m_well_hdr.REFNUM;
             eWellLoc.PRIORITY = 1;
             eWellLoc.LOCATION_TYPE = "OFF";
-            eWellLoc.SURF_LAT27 = (float)(-1212.1212);
-            eWellLoc.SURF_LONG27 = (float)(-1212.1212);
+            eWellLoc.SURF_LAT27 = -1212.1212f;
+            eWellLoc.SURF_LONG27 = -1212.1212f;
 
             eWellLoc.SOURCE = "OOSA";
             bChk = false;

@@ -112,14 +112,14 @@ namespace EgDbMgrCommon
         {
             int nSize = eStruct.Count;
             LAT_LON_STRUCT eNew;
-            eNew.LAT = (float)(-1212.1212);
-            eNew.LON = (float)(-1212.1212);
+            eNew.LAT = FLOAT_NULL;
+            eNew.LON = FLOAT_NULL;
 
             for (int i = nSize - 1; i >= 0; i--)
             {
                 eNew = eStruct[i];
 
-                if (eNew.LAT != -1212.1212f && eNew.LON != -1212.1212f)
+                if (eNew.LAT != FLOAT_NULL && eNew.LON != FLOAT_NULL)
                 {
                     break;
                 }
