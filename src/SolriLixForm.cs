@@ -1783,19 +1783,17 @@ namespace SolriLix
 
         public bool ComputeLatLonByXY(string szBuffer, int from1, int to1, int from2, int to2, out float fLat, out float fLon, string szMsg)
         {
-            int nLen = szBuffer.Length;
-
             float fDefaultLL = -1212.1212f;
-            float dResultLat = fDefaultLL;
-            float dResultLon = fDefaultLL;
+            float fResultLat = fDefaultLL;
+            float fResultLon = fDefaultLL;
             double x27 = fDefaultLL;
             double y27 = fDefaultLL;
 
             bool bCheck = m_eSolriLix.ParseDouble(szBuffer, from1, to1, ref x27, szMsg);
             if (!bCheck)
             {
-                dResultLat = fDefaultLL;
-                dResultLon = fDefaultLL;
+                fResultLat = fDefaultLL;
+                fResultLon = fDefaultLL;
             }
             else
             {
@@ -1803,62 +1801,55 @@ namespace SolriLix
             }
              if (!bCheck)
             {
-                dResultLat = fDefaultLL;
-                dResultLon = fDefaultLL;
+                fResultLat = fDefaultLL;
+                fResultLon = fDefaultLL;
             }
             else
             {
-                bCheck = m_EgLibWell.XYDRV_OOSA(ref dResultLat, ref dResultLon, x27, y27, m_nCurrProj, 0);
+                bCheck = m_EgLibWell.XYDRV_OOSA(ref fResultLat, ref fResultLon, x27, y27, m_nCurrProj, 0);
 
                 if (bCheck)
                 {
 
-                    bCheck = IsLatLon(1, (float)dResultLat) && IsLatLon(2, (float)dResultLon);
-                    if (bCheck)
-                    {
-                        dResultLat = (float)dResultLat;
-                        dResultLon = (float)dResultLon;
-                    }
+                    bCheck = IsLatLon(1, fResultLat) && IsLatLon(2, fResultLon);
                 }
                 if (!bCheck)
                 {
-                    dResultLat = fDefaultLL;
-                    dResultLon = fDefaultLL;
+                    fResultLat = fDefaultLL;
+                    fResultLon = fDefaultLL;
                 }
             }
 
-            fLat = (float)dResultLat;
-            fLon = (float)dResultLon;
+            fLat = fResultLat;
+            fLon = fResultLon;
             return bCheck;
 
         }
 
-        public bool ComputeXYByLatLon(string szBuffer, int fromLatIdx, int fromLonIdx, out float dResultX, out float dResultY, string szMsg)
+        public bool ComputeXYByLatLon(string szBuffer, int fromLatIdx, int fromLonIdx, out float fResultX, out float fResultY, string szMsg)
         {
-
-            int nLen = szBuffer.Length;
 
             float fDefaultLatLng = -1212.1212f;
 
-            double dResultLat = fDefaultLatLng;
-            double dResultLon = fDefaultLatLng;
+            double dResultX = fDefaultLatLng;
+            double dResultY = fDefaultLatLng;
 
-            float x27 = fDefaultLatLng;
-            float y27 = fDefaultLatLng;
+            float fLat27 = fDefaultLatLng;
+            float fLon27 = fDefaultLatLng;
 
-            bool bCheck = m_eSolriLix.ParseLatLon(szBuffer, fromLatIdx, fromLonIdx, ref x27, ref y27, szMsg);
+            bool bCheck = m_eSolriLix.ParseLatLon(szBuffer, fromLatIdx, fromLonIdx, ref fLat27, ref fLon27, szMsg);
             if (!bCheck)
             {
-                dResultX = -1212.1212f;
-                dResultY = -1212.1212f;
+                fResultX = fDefaultLatLng;
+                fResultY = fDefaultLatLng;
                 return (false);
             }
             else
             {
 
-                bCheck = m_EgLibWell.LLDRV_OOSA(x27, y27, ref dResultLat, ref dResultLon, m_nCurrProj, 0);
-                dResultX = (float)dResultLat;
-                dResultY = (float)dResultLon;
+                bCheck = m_EgLibWell.LLDRV_OOSA(fLat27, fLon27, ref dResultX, ref dResultY, m_nCurrProj, 0);
+                fResultX = (float)dResultX;
+                fResultY = (float)dResultY;
             }
 
             return (bCheck);
