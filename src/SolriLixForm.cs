@@ -214,7 +214,6 @@ namespace SolriLix
             m_cEgLog.LogMsg("button_Load_Click-" + m_strFileName, 1);
             m_bCancel = false;
             m_bApendData = true;
-            string szBuffer = comboBoxDS.Text;
             button_Load.Enabled = false;
             buttonCreateDS.Enabled = false;
             buLogin.Enabled = false;
@@ -576,7 +575,6 @@ namespace SolriLix
         }
         public void Load_WELL_LOC()
         {
-            string TableName = this.m_Dataset + "_WELL_LOC ";
             bool bState = false;
 
             string szInsert = "insert into " + this.m_Dataset + "_WELL_LOC (";
@@ -600,7 +598,6 @@ namespace SolriLix
                     nsize = this.m_lis_LatLon_spbhloc.Count;
                     if (nsize > 0)
                     {
-                        eNew = this.GetLatLonFromPBHLoc(m_lis_LatLon_spbhloc);
                         eNew = m_eSolriLix.GetLatLonFromPBHLoc(m_lis_LatLon_spbhloc);
                         bState = true;
                         if (eNew.LAT == 0 && eNew.LON == 0)
@@ -680,7 +677,6 @@ namespace SolriLix
                     if (nSizeTemp > 126)
                     {
                         nNumberRemark = nSizeTemp / 126 + 1;
-                        szTemp = m_weh_cascomp[i].REMARK.Substring(0, 126);
                         m_Utility.SplitRemarks(m_weh_cascomp[i].REMARK, 126, out lisRemark);
                         szTemp = lisRemark[0];
                     }
@@ -731,7 +727,6 @@ namespace SolriLix
                 return;
             }
 
-            string strTableName = this.m_Dataset + "_WEH_COMP_INFO";
             string szInsert = null;
             try
             {
@@ -797,7 +792,6 @@ namespace SolriLix
                 return;
             }
 
-            string strTableName = this.m_Dataset + "_WEH_CASE_INFO";
             for (int i = 0; i < nSize; i++)
             {
                 string szInsert = "insert into " + this.m_Dataset + "_WEH_CASE_INFO ";
@@ -968,7 +962,6 @@ namespace SolriLix
                 return;
             }
 
-            string strTableName = this.m_Dataset + "_WEH_SPBHLOC ";
             for (int i = 0; i < nSize; i++)
             {
                 int nNumberRemark = 1;
@@ -981,7 +974,6 @@ namespace SolriLix
                 if (nSizeTemp > 120)
                 {
                     nNumberRemark = nSizeTemp / 120 + 1;
-                    szTemp = m_weh_spbhloc[i].REMARK.Substring(0, 120);
                     m_Utility.SplitRemarks(m_weh_spbhloc[i].REMARK, 120, out lisRemark);
                     szTemp = lisRemark[0];
                 }
@@ -1093,8 +1085,6 @@ namespace SolriLix
 
         public void Load_WELL_HDR()
         {
-            string szTableName = this.m_Dataset + "_WELL_HDR";
-            string todate = m_eSolriLix.GetToday();
             string szInsert = "insert into " + this.m_Dataset + "_WELL_HDR (";
             try
             {
@@ -1322,7 +1312,6 @@ namespace SolriLix
                     
                     if (nNumberRemark > 1)
                     {
-                        int nSize_lis = lisRemark.Count;
                         for (int j = 1; j < nNumberRemark; j++)
                         {
                             nRec_Seq++;
@@ -1395,8 +1384,7 @@ namespace SolriLix
                         {
                             if (aLine.Contains("'"))
                             {
-                                string strTemp = aLine.Replace("'", " ");
-                                aLine = strTemp;
+                                aLine = aLine.Replace("'", " ");
                             }
                             string strTemp1 = m_eSolriLix.GetSubString(aLine, nSize, 6, 2);
 
@@ -2071,13 +2059,10 @@ namespace SolriLix
             m_well_hdr.TVD = weh_abhloc.ABHL_TVD;
             if (bChk)
             {
-                if (bChk)
-                {
-                    LAT_LON_STRUCT eNew = new LAT_LON_STRUCT();
-                    eNew.LAT = weh_abhloc.LAT27;
-                    eNew.LON = weh_abhloc.LON27;
-                    m_lis_LatLon_abhloc.Add(eNew);
-                }
+                LAT_LON_STRUCT eNew = new LAT_LON_STRUCT();
+                eNew.LAT = weh_abhloc.LAT27;
+                eNew.LON = weh_abhloc.LON27;
+                m_lis_LatLon_abhloc.Add(eNew);
             }
             return bChk;
 
@@ -2182,13 +2167,10 @@ namespace SolriLix
             WEH_SPBHLOC_STRUCT eSPBHLOC = new WEH_SPBHLOC_STRUCT();
             eSPBHLOC.REFNUM = m_weh_hdr.REFNUM;
             eSPBHLOC.LOC_TYPE = "02";
-            int.TryParse(m_eSolriLix.GetSubString(szBuffer, nLen, 8, 3), out eSPBHLOC.REC_SEQ);
             m_eSolriLix.ParseInt(szBuffer, 8, 3, out eSPBHLOC.REC_SEQ, "eSPBHLOC.REC_SEQ");
-            int.TryParse(m_eSolriLix.GetSubString(szBuffer, nLen, 360, 5), out eSPBHLOC.NS_OFFSET);
             m_eSolriLix.ParseInt(szBuffer, 360, 5, out eSPBHLOC.NS_OFFSET, "eSPBHLOC.NS_OFFSET");
             eSPBHLOC.NS_DIR = m_eSolriLix.GetSubString(szBuffer, nLen, 365, 1);
             eSPBHLOC.NS_DIR = eSPBHLOC.NS_DIR.ToUpper();
-            int.TryParse(m_eSolriLix.GetSubString(szBuffer, nLen, 366, 5), out eSPBHLOC.EW_OFFSET);
             m_eSolriLix.ParseInt(szBuffer, 366, 5, out eSPBHLOC.EW_OFFSET, "eSPBHLOC.EW_OFFSET");
             eSPBHLOC.EW_DIR = m_eSolriLix.GetSubString(szBuffer, nLen, 371, 1);
             eSPBHLOC.EW_DIR = eSPBHLOC.EW_DIR.ToUpper();
