@@ -8,7 +8,7 @@ using static SolriLix.Tests.TestHelper;
 
 namespace SolriLix.Tests
 {
-    // the start, Login..., Create DS, dataset and log-folder jobs
+    // the start, Login..., Create DS / Recreate DS, the dataset choice and the log folder
     public class StartTests
     {
         static string[] Datasets(SolriLixForm form)
